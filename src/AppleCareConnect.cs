@@ -149,10 +149,8 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX
             {
                 throw new FaultException("No Response From Apple");
             }
-            // Unlike DepOrderDetails, this stamp has only second resolution and no separator after
-            // "JSON". Two checks of the same transaction in one second overwrite each other's
-            // files.
-            string dateNow = DateTime.Now.ToString("yyyyMMddHHmmss");
+            // The millisecond stamp of DepOrderDetails; unlike there, no separator after "JSON".
+            string dateNow = DateTime.Now.ToString("yyyyMMdd_HHmmss_fff");
             string jsonPath = AppSettings.DepJsonPath + "depCheck\\JSON" + dateNow + "_checkTransactionStatusRequest_" + FileNamePart(Trequest.deviceEnrollmentTransactionId);
             string jsonData = JsonConvert.SerializeObject(Trequest);
             System.IO.File.WriteAllText(jsonPath, jsonData);
@@ -164,7 +162,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX
         }
         /// <summary>
         /// Bulk enrollment. The files are named by transaction id and, like the transaction check,
-        /// use a second-resolution stamp.
+        /// use the millisecond stamp.
         /// </summary>
         public DepBulkEnrollResponse DepBulkEnrollDevices(DepBulkEnrollRequest request)
         {
@@ -175,7 +173,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX
             {
                 throw new FaultException("No Response From Apple");
             }
-            string dateNow = DateTime.Now.ToString("yyyyMMddHHmmss");
+            string dateNow = DateTime.Now.ToString("yyyyMMdd_HHmmss_fff");
             string jsonPath = AppSettings.DepJsonPath + "depBulk\\JSON" + dateNow + "_bulkEnrollDevicesRequest_" + FileNamePart(Trequest.transactionId);
             string jsonData = JsonConvert.SerializeObject(Trequest);
             System.IO.File.WriteAllText(jsonPath, jsonData);

@@ -39,7 +39,17 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
               .ForMember(d => d.ProductDesc, o => o.MapFrom(s => s.ProductDesc))
               .ForMember(d => d.FPXCheckSumString, o => o.MapFrom(s => s.FPXCheckSumString))
                .ForMember(d => d.FPXCheckSum, o => o.MapFrom(s => s.FPXCheckSum))
-              .ForMember(d => d.FPXPostingData, o => o.MapFrom(s => s.FPXPostingData));
+              .ForMember(d => d.FPXPostingData, o => o.MapFrom(s => s.FPXPostingData))
+              // The gateway's reply fills these in ParseAEResponse.
+              .ForMember(d => d.IsValid, o => o.Ignore())
+              .ForMember(d => d.FpxTxnId, o => o.Ignore())
+              .ForMember(d => d.FpxTxnTime, o => o.Ignore())
+              .ForMember(d => d.DebitAuthCode, o => o.Ignore())
+              .ForMember(d => d.DebitAuthNo, o => o.Ignore())
+              .ForMember(d => d.CreditAuthCode, o => o.Ignore())
+              .ForMember(d => d.CreditAuthNo, o => o.Ignore())
+              .ForMember(d => d.TransType, o => o.Ignore())
+              .ForMember(d => d.TransStatus, o => o.Ignore());
 
             // Throws if any AEResponse member is left unmapped, so a bad map fails when the host
             // initializes rather than on the first payment.

@@ -1,5 +1,4 @@
 using AutoMapper;
-using Alberex.Ralnono.ServicesHost.RALVIBEX.Common;
 using Alberex.Ralnono.ServicesHost.RALVIBEX.Interfaces;
 using Alberex.Ralnono.ServicesHost.RALVIBEX.Models.DEP;
 

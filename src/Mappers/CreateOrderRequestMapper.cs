@@ -81,10 +81,10 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
                 {
                     // Only EMAIL sets "E". Every other preference sends an empty string rather
                     // than a distinct code.
-                    d.pocDeliveryPreference = o.PocDeliveryPreference == Model.RalvibexPocDeliveryPreferenceType.EMAIL ? "E" : "";
+                    d.pocDeliveryPreference = o.PocDeliveryPreference == Model.OrderPocDeliveryPreference.EMAIL ? "E" : "";
                     // emailFlag is ignored in the member map above and is set only here, so it is
                     // "1" for EMAIL and "0" for anything else.
-                    d.emailFlag = o.PocDeliveryPreference == Model.RalvibexPocDeliveryPreferenceType.EMAIL ? "1" : "0";
+                    d.emailFlag = o.PocDeliveryPreference == Model.OrderPocDeliveryPreference.EMAIL ? "1" : "0";
                 });
 
             // This last check also covers the members that are ignored here and filled in by

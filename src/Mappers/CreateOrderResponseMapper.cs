@@ -1,7 +1,6 @@
 using Alberex.Ralnono.ServicesHost.RALVIBEX.Interfaces;
 using Alberex.Ralnono.ServicesHost.RALVIBEX.Models;
 using Alberex.Ralnono.ServicesHost.RALVIBEX.Models.RALVIBEX;
-using Alberex.Ralnono.ServicesHost.RALVIBEX.Resolvers;
 using AutoMapper;
 using System.Collections.Generic;
 

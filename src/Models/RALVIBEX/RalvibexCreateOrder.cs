@@ -183,10 +183,9 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Models.RALVIBEX
     public class RalvibexCreateOrderResponse
     {
         /// <summary>
-        /// The sample JSON uses the key orderDetailsResponse, but this property is
-        /// orderDetailsResponses. Without a JsonProperty name or a case-insensitive match, this
-        /// list stays null on deserialization.
+        /// Read from the sample JSON's key orderDetailsResponse.
         /// </summary>
+        [JsonProperty("orderDetailsResponse")]
         [JsonConverter(typeof(SingleValueArrayConverter<RalvibexCreateOrderDetailsResponse>))]
         public List<RalvibexCreateOrderDetailsResponse> orderDetailsResponses { get; set; }
         /// <summary>
