@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Alberex.Ralnono.ServicesHost.RALVIBEX.Global" Language="C#" %>
