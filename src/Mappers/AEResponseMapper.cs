@@ -40,7 +40,8 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
               .ForMember(d => d.FPXCheckSumString, o => o.MapFrom(s => s.FPXCheckSumString))
                .ForMember(d => d.FPXCheckSum, o => o.MapFrom(s => s.FPXCheckSum))
               .ForMember(d => d.FPXPostingData, o => o.MapFrom(s => s.FPXPostingData))
-              // The gateway's reply fills these in ParseAEResponse.
+              // ParseAEResponse fills IsValid and the transaction and auth codes from the gateway's
+              // reply; TransType and TransStatus stay unset.
               .ForMember(d => d.IsValid, o => o.Ignore())
               .ForMember(d => d.FpxTxnId, o => o.Ignore())
               .ForMember(d => d.FpxTxnTime, o => o.Ignore())

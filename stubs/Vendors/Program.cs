@@ -108,10 +108,10 @@ namespace Vendors
         }
 
         /// <summary>
-        /// The device echoed with the stand-in's own product and coverage data, or a device error
-        /// when it has no id.
+        /// The device echoed with the stand-in's own product and coverage data and the requested
+        /// proof-of-coverage type, or a device error when it has no id.
         /// </summary>
-        private static RalvibexDeviceEligibility Eligibility(RalvibexDeviceRequest device)
+        private static RalvibexDeviceEligibility Eligibility(RalvibexDeviceRequest device, string pocType)
         {
             if (string.IsNullOrEmpty(device.deviceId))
             {
@@ -128,7 +128,7 @@ namespace Vendors
                 partDescription = "AppleCare+ plan (stand-in)",
                 productDescription = "Device " + device.deviceId,
                 productStatement = "Covered for 24 months from the sales date.",
-                pocType = "E",
+                pocType = pocType,
                 purchaseMode = "P",
                 registeredDevice = "N",
                 secondaryDisplay = "N"
@@ -145,7 +145,7 @@ namespace Vendors
                 reply.errorMessage = "The order has errors.";
                 return reply;
             }
-            reply.orderDetailsResponses = (request.deviceRequest ?? new List<RalvibexDeviceRequest>()).Select(d => new RalvibexVerifyOrderDetailsResponse { deviceEligibility = Eligibility(d) }).ToList();
+            reply.orderDetailsResponses = (request.deviceRequest ?? new List<RalvibexDeviceRequest>()).Select(d => new RalvibexVerifyOrderDetailsResponse { deviceEligibility = Eligibility(d, request.pocDeliveryPreference) }).ToList();
             return reply;
         }
 
@@ -165,7 +165,7 @@ namespace Vendors
             reply.orderDetailsResponses = new List<RalvibexCreateOrderDetailsResponse>();
             foreach (RalvibexDeviceRequest device in request.deviceRequest ?? new List<RalvibexDeviceRequest>())
             {
-                RalvibexDeviceEligibility eligibility = Eligibility(device);
+                RalvibexDeviceEligibility eligibility = Eligibility(device, request.pocDeliveryPreference);
                 RalvibexOrderConfirmation confirmation = null;
                 if (eligibility.deviceErrorResponse == null)
                 {
