@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using AutoMapper;
 
 namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
@@ -7,8 +8,8 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
     {
         protected override string ResolveCore(DateTime source)
         {
-            // Uses the current culture's default format, so the text varies by server locale.
-            string result = source.ToString();
+            // The date-only form that DepDateTimeResolver reads, for example "2024-03-05".
+            string result = source.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             return result;
         }
     }

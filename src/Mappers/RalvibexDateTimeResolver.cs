@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using AutoMapper;
 
 namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
@@ -10,7 +11,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
         /// </summary>
         protected override string ResolveCore(DateTime source)
         {
-            return source.ToString("MM/dd/yy");
+            return source.ToString("MM/dd/yy", CultureInfo.InvariantCulture);
         }
     }
 }

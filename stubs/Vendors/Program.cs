@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -180,7 +181,7 @@ namespace Vendors
                         purchaseMode = eligibility.purchaseMode,
                         coverageDurationStatement = eligibility.productStatement
                     };
-                    Orders[device.deviceId] = new Order { Request = request, Device = device, Confirmation = confirmation, CreatedDate = DateTime.Now.ToString("MM/dd/yy") };
+                    Orders[device.deviceId] = new Order { Request = request, Device = device, Confirmation = confirmation, CreatedDate = DateTime.Now.ToString("MM/dd/yy", CultureInfo.InvariantCulture) };
                 }
                 reply.orderDetailsResponses.Add(new RalvibexCreateOrderDetailsResponse { deviceEligibility = eligibility, orderConfirmation = confirmation });
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
@@ -54,7 +55,17 @@ namespace SvcHostRalvibex.Tests
             vendor.Reply = "{\"orderDetailsResponses\":[{\"deviceEligibility\":{\"deviceId\":\"DX1\",\"deviceDateOfPurchase\":\"01/02/24\",\"coverageDuration\":\"24\",\"deviceErrorResponse\":[{\"errorCode\":\"D1\",\"errorMessage\":\"device\"}]}}],"
                 + "\"orderErrorResponse\":[{\"errorCode\":\"O1\",\"errorMessage\":\"order\"}],\"errorCode\":\"E9\",\"errorMessage\":\"top\",\"transactionId\":\"T1\"}";
 
-            VerifyOrderResponse response = service.VerifyOrder(Verify(OrderPocDeliveryPreference.EMAIL));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            VerifyOrderResponse response;
+            try
+            {
+                response = service.VerifyOrder(Verify(OrderPocDeliveryPreference.EMAIL));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             JObject posted = Posted("/order-service/1.0/verify-order/");
             Assert.Equal("03/05/24", (string)posted["appleCareSalesDate"]);
@@ -159,7 +170,7 @@ namespace SvcHostRalvibex.Tests
             Assert.Equal(new DateTime(2024, 3, 6, 10, 0, 0), response.respondedOn);
             DepOrderDetails order = Assert.Single(response.orders);
             Assert.Equal("ON1", order.OrderNumber);
-            Assert.Equal(new DateTime(2024, 3, 5, 8, 0, 0).ToString(), order.OrderDate);
+            Assert.Equal("2024-03-05", order.OrderDate);
             Assert.Equal("COMPLETE", order.ShowOrderStatusCode);
             Assert.Equal("DX1", order.Deliveries[0].Devices[0].DeviceId);
             string[] files = Files("depOrder", "R5_ON1");
@@ -185,7 +196,7 @@ namespace SvcHostRalvibex.Tests
             Assert.Equal(new DateTime(2024, 3, 6, 10, 0, 0), response.completedOn);
             DepOrderDetails order = Assert.Single(response.orders);
             Assert.Equal("COMPLETE", order.OrderPostStatus);
-            Assert.Equal(new DateTime(2024, 3, 5, 8, 0, 0).ToString(), order.Deliveries[0].ShipDate);
+            Assert.Equal("2024-03-05", order.Deliveries[0].ShipDate);
             Assert.Equal("COMPLETE", order.Deliveries[0].Devices[0].DevicePostStatus);
             string[] files = Files("depCheck", "DET6");
             Assert.Equal(2, files.Length);

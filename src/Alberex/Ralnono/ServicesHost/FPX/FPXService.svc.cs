@@ -16,6 +16,11 @@ namespace Alberex.Ralnono.ServicesHost.FPX
     public class FPXService : IFPXService
     {
         /// <summary>
+        /// Held while WriteFpxLog appends, so calls running at the same time take turns on the file.
+        /// </summary>
+        private static readonly object fpxLogLock = new object();
+
+        /// <summary>
         /// Fills in the checksum fields and posting data on the caller's request, posts that data
         /// to the bank-list URL, and echoes those fields back with the raw bank list.
         /// </summary>
@@ -110,8 +115,8 @@ namespace Alberex.Ralnono.ServicesHost.FPX
                 // not the directory.
                 string path = System.Configuration.ConfigurationManager.AppSettings["LogPath"].ToString() + "FPX\\" + "FPXLogs.txt";
 
-                // The file is opened and closed on every call, so calls running at the same time
-                // can fail on a file-sharing conflict.
+                // The file is opened and closed on every call, one call at a time.
+                lock (fpxLogLock)
                 using (StreamWriter w = File.AppendText(path))
                 {
                     // The timestamp is local time in 12-hour form to the minute, for example
