@@ -58,19 +58,19 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
         }
 
         /// <summary>
-        /// Appends one timestamped line per call; nothing is written unless the CheztTraceLogs
+        /// Appends one timestamped line per call; nothing is written unless the FPXTraceLogs
         /// setting is exactly "Y".
         /// </summary>
         public static void WriteFpxLog(string log)
         {
             // If the setting is absent, the indexer returns null and ToString throws, so this key
             // must exist in configuration.
-            if (ConfigurationManager.AppSettings["CheztTraceLogs"].ToString() == "Y")
+            if (ConfigurationManager.AppSettings["FPXTraceLogs"].ToString() == "Y")
             {
-                string logFile = ConfigurationManager.AppSettings["CheztLogPath"].ToString();
-                // The file name is appended without a separator, so CheztLogPath must end with a
+                string logPath = ConfigurationManager.AppSettings["FPXLogPath"].ToString();
+                // The file name is appended without a separator, so FPXLogPath must end with a
                 // path separator.
-                var filename = logFile + "FPXLogs.txt";
+                var filename = logPath + "FPXLogs.txt";
                 using (StreamWriter w = File.AppendText(filename))
                 {
                     // Uses a 12-hour clock with an AM/PM marker and minute precision, e.g. "2:05

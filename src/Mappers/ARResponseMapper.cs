@@ -59,9 +59,9 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
             {
                 // LogPath is joined as plain text, so it must end with a path separator; the FPX
                 // folder must already exist for AppendText to succeed.
-                string logDirectory = ConfigurationManager.AppSettings["LogPath"].ToString() + @"FPX\FPXLogs.txt";
+                string logFile = ConfigurationManager.AppSettings["LogPath"].ToString() + @"FPX\FPXLogs.txt";
 
-                using (StreamWriter writer = File.AppendText(logDirectory))
+                using (StreamWriter writer = File.AppendText(logFile))
                 {
                     // The 12-hour clock with AM/PM keeps minute precision only, e.g. "2024-01-05
                     // 03:07 PM".
