@@ -49,12 +49,12 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
                 .ForMember(d => d.requestContext, o => o.UseValue(RalvibexRequestContext.Default()))
                 .AfterMap((o, d) =>
                 {
-                    // A delivery preference whose integer value is zero maps to "E"; every other
+                    // The EMAIL delivery preference maps to "E"; every other
                     // value, including any undefined one, maps to "H".
-                    d.pocDeliveryPreference = (int)o.PocDeliveryPreference == 0 ? "E" : "H";
+                    d.pocDeliveryPreference = o.PocDeliveryPreference == OrderPocDeliveryPreference.EMAIL ? "E" : "H";
                     // Set after mapping so it overrides the ignored member; it is "1" only for the
-                    // zero preference, paired with "E" above.
-                    d.emailFlag = (int)o.PocDeliveryPreference == 0 ? "1" : "0";
+                    // EMAIL preference, paired with "E" above.
+                    d.emailFlag = o.PocDeliveryPreference == OrderPocDeliveryPreference.EMAIL ? "1" : "0";
                 });
 
             Mapper.AssertConfigurationIsValid();
