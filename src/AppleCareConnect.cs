@@ -53,9 +53,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX
                 throw new FaultException("No Response From Apple");
             }
 
-            VerifyOrderResponse fResponse = AutoMapper.Mapper.Map<RalvibexVerifyOrderResponse, VerifyOrderResponse>(response);
-
-            return fResponse;
+            return AutoMapper.Mapper.Map<RalvibexVerifyOrderResponse, VerifyOrderResponse>(response);
         }
 
         /// <summary>
@@ -70,8 +68,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX
             {
                 throw new FaultException("No Response From Apple");
             }
-            CreateOrderResponse fResponse = AutoMapper.Mapper.Map<RalvibexCreateOrderResponse, CreateOrderResponse>(response);
-            return fResponse;
+            return AutoMapper.Mapper.Map<RalvibexCreateOrderResponse, CreateOrderResponse>(response);
 
         }
         /// <summary>
@@ -87,8 +84,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX
             {
                 throw new FaultException("No Response From Apple");
             }
-            CancelOrderResponse fResponse = AutoMapper.Mapper.Map<RalvibexCancelOrderResponse, CancelOrderResponse>(response);
-            return fResponse;
+            return AutoMapper.Mapper.Map<RalvibexCancelOrderResponse, CancelOrderResponse>(response);
         }
         /// <summary>
         /// Looks an order up by device id, optionally narrowed by purchase order number or email.
@@ -102,8 +98,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX
             {
                 throw new FaultException("No Response From Apple");
             }
-            OrderLookupResponse fResponse = AutoMapper.Mapper.Map<RalvibexOrderLookupReponse, OrderLookupResponse>(response);
-            return fResponse;
+            return AutoMapper.Mapper.Map<RalvibexOrderLookupReponse, OrderLookupResponse>(response);
         }
         /// <summary>
         /// Enrollment-programme call. It uses the DEP variant of the post helper and saves both the

@@ -12,7 +12,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
             Mapper.CreateMap<DepShowOrderDetailsRequest, aDepShowOrderDetailsRequest>()
                 .ForMember(d => d.depResellerId, o => o.MapFrom(s => s.DepResellerId))
                 .ForMember(d => d.orderNumbers, o => o.MapFrom(s => s.OrderNumbers))
-                .ForMember(d => d.requestContext, o => o.UseValue<aDepRequestContext>(aDepRequestContext.Default()));
+                .ForMember(d => d.requestContext, o => o.UseValue(aDepRequestContext.Default()));
 
             Mapper.AssertConfigurationIsValid();
         }

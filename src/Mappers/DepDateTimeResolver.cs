@@ -11,9 +11,8 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
         /// </summary>
         protected override DateTime ResolveCore(string source)
         {
-            var hardcodedTime = "";
             // Appends a fixed 08:00 UTC time so the result is a full timestamp.
-            hardcodedTime = source + "T08:00:00Z";
+            var hardcodedTime = source + "T08:00:00Z";
 
             DateTime result;
             // AdjustToUniversal keeps the parsed value in UTC. Unparseable input yields

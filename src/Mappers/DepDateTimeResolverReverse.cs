@@ -9,8 +9,7 @@ namespace Alberex.Ralnono.ServicesHost.RALVIBEX.Mappers
         protected override string ResolveCore(DateTime source)
         {
             // The date-only form that DepDateTimeResolver reads, for example "2024-03-05".
-            string result = source.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-            return result;
+            return source.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
     }
 }
